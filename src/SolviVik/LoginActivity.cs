@@ -6,6 +6,9 @@ using Microsoft.AppCenter.Analytics;
 using Android.Webkit;
 using Android.Content;
 using Android.Net;
+using Android.Views;
+using Android.Widget;
+using SolviVik.Class;
 
 namespace SolviVik
 {
@@ -16,14 +19,61 @@ namespace SolviVik
     public class LoginActivity : Activity
     {
         private WebView webView;
+        private static Android.Hardware.Camera camera;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            webView = new WebView(this);
+            webView.Settings.JavaScriptEnabled = true;
+            webView.SetWebViewClient(new HybridWebViewClient());
+            webView.SetWebChromeClient(new HybridWebChromeClient(this));
+            CommonValues.webView = webView;
+
+            // The camera screen: the preview with the shutter over it, hidden until a page opens the camera.
+            CommonValues._frameLayout = new FrameLayout(this);
+            CommonValues._relative = new RelativeLayout(this);
+            FrameLayout cameraScreen = new FrameLayout(this) { Visibility = ViewStates.Invisible };
+            cameraScreen.AddView(CommonValues._frameLayout);
+            cameraScreen.AddView(CommonValues._relative);
+            CommonValues._view = cameraScreen;
+
+            FrameLayout root = new FrameLayout(this);
+            root.AddView(webView);
+            root.AddView(cameraScreen);
+            SetContentView(root);
+            if (checkInternetConnection(this))
+                webView.LoadUrl(new ConfigData(this).ReadWeblink());
         }
-        private class HybridWebViewClient : WebViewClient
+
+        /// <summary>
+        /// Opens the camera over the page for a hybrid: link, such as "hybrid:Camera?1"; the camera
+        /// is opened again only when the last picture released it.
+        /// </summary>
+        private void OpenCamera(string url)
+        {
+            CommonValues.CameraPageURL = url;
+            CommonValues.IsForfrontcamera = url.Contains("Front") ? "1" : "0";
+            if (!CommonValues.Iscameraon)
+                camera = Android.Hardware.Camera.Open(CommonValues.IsForfrontcamera == "1" ? 1 : 0);
+            CommonValues._frameLayout.AddView(new CameraPreview(this, camera));
+            Button shutter = new Button(this) { Text = "Capture" };
+            shutter.Click += (sender, e) => camera.TakePicture(null, null, new CameraPictureCallBack(this));
+            CommonValues._relative.AddView(shutter);
+            CommonValues._view.Visibility = ViewStates.Visible;
+        }
+
+        private class HybridWebViewClient : CameraPictureCallBack.JavaScriptWebViewClient
         {
             public HybridWebViewClient()
             {
+            }
+
+            public override bool ShouldOverrideUrlLoading(WebView view, string url)
+            {
+                if (!url.StartsWith("hybrid:"))
+                    return false;
+                ((LoginActivity)view.Context).OpenCamera(url);
+                return true;
             }
         }
 
