@@ -19,6 +19,7 @@ namespace SolviVik
     public class LoginActivity : Activity
     {
         private WebView webView;
+        // Static like CommonValues.Iscameraon, which tells whether this camera is still open.
         private static Android.Hardware.Camera camera;
         protected override void OnCreate(Bundle savedInstanceState)
         {

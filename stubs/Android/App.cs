@@ -25,8 +25,6 @@ namespace Android.App
         /// <summary>What the activity shows (for the host).</summary>
         public View ContentView { get; private set; }
 
-        public bool IsFinishing { get; private set; }
-
         protected internal virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -38,7 +36,6 @@ namespace Android.App
 
         public void Finish()
         {
-            IsFinishing = true;
             Device.Activities.Remove(this);
         }
     }
