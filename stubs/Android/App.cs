@@ -20,8 +20,6 @@ namespace Android.App
 
     public class Activity : Context
     {
-        public Intent Intent { get; internal set; }
-
         /// <summary>What the activity shows (for the host).</summary>
         public View ContentView { get; private set; }
 

@@ -61,7 +61,6 @@ namespace Android.Content
         {
             Device.StartedIntents.Add(intent);
             Activity activity = (Activity)Activator.CreateInstance(intent.Component);
-            activity.Intent = intent;
             Device.Activities.Add(activity);
             activity.OnCreate(null);
         }

@@ -49,11 +49,6 @@ namespace Java.IO
             System.IO.File.SetUnixFileMode(AbsolutePath, readable ? mode | UnixFileMode.UserRead : mode & ~UnixFileMode.UserRead);
             return true;
         }
-
-        public override string ToString()
-        {
-            return AbsolutePath;
-        }
     }
 
     public class FileOutputStream : Java.Lang.Object

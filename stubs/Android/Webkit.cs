@@ -10,7 +10,6 @@ namespace Android.Webkit
 {
     public interface IValueCallback
     {
-        void OnReceiveValue(Java.Lang.Object value);
     }
 
     public class WebSettings : Java.Lang.Object
