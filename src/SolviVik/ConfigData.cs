@@ -637,24 +637,20 @@ namespace SolviVik
         }
 
         /// <summary>
-        /// Writes the "TranType" key, the same key SaveTranType uses. Saving one replaces the
-        /// other, and ReadOTP and ReadTranType always return the same value.
+        /// Stored under "OTP", apart from the transaction type.
         /// </summary>
         public void SaveOTP(string id)
         {
             ISharedPreferences prefs = context.GetSharedPreferences("MyPreference", FileCreationMode.Private);
             ISharedPreferencesEditor editor = prefs.Edit();
-            editor.PutString("TranType", id);
+            editor.PutString("OTP", id);
             editor.Commit();
         }
 
-        /// <summary>
-        /// Reads "TranType", so the value it returns may have been saved through SaveTranType.
-        /// </summary>
         public string ReadOTP()
         {
             ISharedPreferences prefs = context.GetSharedPreferences("MyPreference", FileCreationMode.Private);
-            string data = prefs.GetString("TranType", "");
+            string data = prefs.GetString("OTP", "");
             return data;
         }
 

@@ -18,6 +18,8 @@ namespace SolviVik.Tests
             saved.SaveGoalCheckData(new List<string> { "goal" });
             DateTime date = new DateTime(2026, 12, 13, 10, 30, 0);
             saved.SaveModiOndate(date);
+            saved.SaveTranType("2");
+            saved.SaveOTP("4711");
 
             ConfigData read = new ConfigData(new Context());
             Assert.True(read.ReadIsInsurance());
@@ -25,6 +27,8 @@ namespace SolviVik.Tests
             Assert.Equal(new[] { "goal" }, read.ReadGoalCheckData());
             Assert.Empty(read.ReadAddTocart());
             Assert.Equal(date.ToString(), read.ReadModiOndate());
+            Assert.Equal("2", read.ReadTranType());
+            Assert.Equal("4711", read.ReadOTP());
         }
 
         [Fact]
