@@ -70,7 +70,10 @@ namespace SolviVik
                 {
                     Android.Hardware.Camera.Parameters parameter = _camera.GetParameters();
 
-                    parameter.FocusMode = Android.Hardware.Camera.Parameters.FocusModeContinuousPicture;    // REQUEST AUTOFOCUS. THIS IS IMPORTANT.
+                    if (parameter.SupportedFocusModes.Contains(Android.Hardware.Camera.Parameters.FocusModeContinuousPicture))
+                    {
+                        parameter.FocusMode = Android.Hardware.Camera.Parameters.FocusModeContinuousPicture;    // REQUEST AUTOFOCUS. THIS IS IMPORTANT.
+                    }
 
                     // All Supported Sizes
                     IList<Android.Hardware.Camera.Size> localSizes = parameter.SupportedPreviewSizes;

@@ -67,9 +67,12 @@ namespace Android.Hardware
             return parameters.Copy();
         }
 
+        /// <summary>Refuses, as a device does, a focus mode that it does not support.</summary>
         public void SetParameters(Parameters parameters)
         {
             CheckNotReleased();
+            if (!parameters.SupportedFocusModes.Contains(parameters.FocusMode))
+                throw new Java.Lang.RuntimeException("setParameters failed");
             this.parameters = parameters.Copy();
         }
 
@@ -136,6 +139,8 @@ namespace Android.Hardware
             public ImageFormatType PictureFormat { get; set; } = ImageFormatType.Jpeg;
 
             public int JpegQuality { get; set; } = 85;
+
+            public IList<string> SupportedFocusModes => Device.FocusModes;
 
             public IList<Size> SupportedPreviewSizes => Sizes;
 

@@ -18,6 +18,9 @@ namespace Android.Host
 
         public static bool Offline;
 
+        /// <summary>The focus modes the cameras support.</summary>
+        public static List<string> FocusModes = new List<string> { "auto", Hardware.Camera.Parameters.FocusModeContinuousPicture };
+
         /// <summary>The picture file the camera sees.</summary>
         public static string PictureFile;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -100,6 +101,18 @@ namespace SolviVik.Tests
             Assert.InRange(image.GetPixel(1140, 960).Red, 40, 60);
             Assert.False(CommonValues.Iscameraon);
             Assert.Empty(Device.Cameras);
+        }
+
+        [Fact]
+        public void WithoutContinuousFocusTheBackCameraIsStillSetAndPreviewing()
+        {
+            Device.FocusModes = new List<string> { "auto" };
+
+            LaunchAndFollow("hybrid:Camera?1", Picture(40, 30));
+
+            Camera camera = Device.Cameras.Single();
+            Assert.True(camera.Previewing);
+            Assert.Equal(90, camera.GetParameters().Rotation);
         }
 
         [Fact]

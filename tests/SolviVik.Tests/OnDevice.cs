@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using Android.Hardware;
 using Android.Host;
 using SolviVik.Class;
 using Xunit;
@@ -17,6 +19,7 @@ namespace SolviVik.Tests
             Device.Folder = Directory.CreateTempSubdirectory("solvivik-device-").FullName;
             Device.Offline = false;
             Device.PictureFile = null;
+            Device.FocusModes = new List<string> { "auto", Camera.Parameters.FocusModeContinuousPicture };
             Device.StartedIntents.Clear();
             Device.Activities.Clear();
             Device.Dialogs.Clear();
