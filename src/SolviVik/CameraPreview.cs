@@ -80,25 +80,29 @@ namespace SolviVik
                     IList<Android.Hardware.Camera.Size> localSizes1 = parameter.SupportedPreviewSizes;
                     IList<Android.Hardware.Camera.Size> localSizes2 = parameter.SupportedPictureSizes;
 
+                    int previewIndex = 0;
                      for (int i = 0; i < localSizes1.Count; i++)
                     {
                         if ((localSizes1[i].Width >= 300) && ((localSizes1[i].Height >= 400)))
                         {
+                            previewIndex = i;
                             break;
                         }
                     }
                     // Set Preview Size in Parameter
-                    parameter.SetPreviewSize(localSizes[0].Width, localSizes[0].Height);
+                    parameter.SetPreviewSize(localSizes[previewIndex].Width, localSizes[previewIndex].Height);
 
+                    int pictureIndex = 0;
                     for (int i = 0; i < localSizes2.Count; i++)
                     {
                         if ((localSizes2[i].Width >= 300) && ((localSizes2[i].Height >= 400)))
                         {
+                            pictureIndex = i;
                             break;
                         }
                     }
                     // Set Picture Size in Parameter
-                    parameter.SetPictureSize(localSizes2[0].Width, localSizes2[0].Height);
+                    parameter.SetPictureSize(localSizes2[pictureIndex].Width, localSizes2[pictureIndex].Height);
 
                     parameter.PictureFormat = Android.Graphics.ImageFormatType.Jpeg;
                     parameter.JpegQuality = 100;
