@@ -131,7 +131,12 @@ namespace SolviVik
             }
             catch (System.Exception e)
             {
-                Log.Debug(APP_NAME, "File not found: " + e.Message);
+                Log.Debug(APP_NAME, "Picture not handed to the page: " + e.Message);
+                Class.CommonValues._frameLayout.RemoveAllViews();
+                Class.CommonValues._view.Visibility = ViewStates.Invisible;
+                Class.CommonValues._relative.RemoveAllViews();
+                Class.CommonValues.Iscameraon = false;
+                camera.Release();
             }
         }
 
