@@ -52,7 +52,7 @@ namespace WMMobileAndriodGUI
         public async Task<TResponse> CallWebAPI<TResponse, TRequest>(TRequest tRequest, string actionName, string actionController, string apiURL)
         {
             string serviceUrl = actionController + '/' + actionName;
-            var client = new HttpClient();
+            using var client = new HttpClient();
             string BaseURL = apiURL + '/';
             client.BaseAddress = new System.Uri(BaseURL);
             client.DefaultRequestHeaders.Clear();
@@ -62,7 +62,7 @@ namespace WMMobileAndriodGUI
             string serializedProduct = JsonConvert.SerializeObject(tRequest);
             HttpContent content = new StringContent(serializedProduct);
             content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-            var httpresponsemessage = await client.PostAsync(serviceUrl, content);
+            using var httpresponsemessage = await client.PostAsync(serviceUrl, content);
             TResponse returnResult = default(TResponse);
             if (httpresponsemessage.IsSuccessStatusCode)
             {
@@ -88,14 +88,20 @@ namespace WMMobileAndriodGUI
                 Java.IO.File ChallanDoc = new Java.IO.File(ScannedDocsDir, filename);
                 ChallanDoc.SetReadable(true);
                 FileOutputStream outstream = new FileOutputStream(ChallanDoc);
-                outstream.Write(byteArray);
-                outstream.Close();
+                try
+                {
+                    outstream.Write(byteArray);
+                }
+                finally
+                {
+                    outstream.Close();
+                }
 
             }
             catch (Exception ex)
             {
                 string geterror = ex.Message;
-
+                throw;
             }
         }
     }
