@@ -54,12 +54,12 @@ namespace SolviVik
                 float newheight = height * ratio;
                 float newwidth = width * ratio;
 
-                Android.Graphics.Bitmap bmps = Android.Graphics.Bitmap.CreateScaledBitmap(bmp, (int)newwidth, (int)newheight, false);
+                Android.Graphics.Bitmap scaledBmp = Android.Graphics.Bitmap.CreateScaledBitmap(bmp, (int)newwidth, (int)newheight, false);
 
 
                 using (var stream = new MemoryStream())
                 {
-                    bmps.Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 100, stream);
+                    scaledBmp.Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 100, stream);
                     realData = stream.ToArray();
                 }
 
@@ -73,25 +73,25 @@ namespace SolviVik
                 myWebView.Settings.JavaScriptEnabled = true;
                 if (Class.CommonValues.CameraPageURL.Contains("Camera"))
                 {
-                    Android.Graphics.Bitmap bitmap = test(bmps);
+                    Android.Graphics.Bitmap bitmap = ToBlackAndWhite(scaledBmp);
                     using (var stream = new MemoryStream())
                     {
                         bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 100, stream);
                         realData = stream.ToArray();
                     }
-                    string base64StringPNG = Convert.ToBase64String(realData);
-                    String message1 = String.Format("javascript:SetImage(" + typeofcapture + ", 'data:image/png;base64," + base64StringPNG + "')");
+                    string base64BlackAndWhite = Convert.ToBase64String(realData);
+                    String message = String.Format("javascript:SetImage(" + typeofcapture + ", 'data:image/png;base64," + base64BlackAndWhite + "')");
                     if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
                     {
                         //For KitKat and more versions
 
-                        myWebView.EvaluateJavascript(message1, null);
+                        myWebView.EvaluateJavascript(message, null);
                     }
                     else
                     {
                         //For older versions
 
-                        myWebView.LoadUrl(message1);
+                        myWebView.LoadUrl(message);
                     }
 
                 }
@@ -140,7 +140,7 @@ namespace SolviVik
             }
         }
 
-        public Android.Graphics.Bitmap test(Android.Graphics.Bitmap src)
+        public Android.Graphics.Bitmap ToBlackAndWhite(Android.Graphics.Bitmap src)
         {
             int width = src.Width;
             int height = src.Height;
@@ -201,11 +201,11 @@ namespace SolviVik
             }
         }
 
-        public void GetKYCReport(string Path)
+        public void GetKYCReport(string base64Image)
         {
-            if (Path != "")
+            if (base64Image != "")
             {
-                byte[] sPDFDecoded = Convert.FromBase64String(Path);
+                byte[] imageBytes = Convert.FromBase64String(base64Image);
                 Random rnd = new Random();
                 string filename = rnd.Next().ToString() + ".jpg";
 
@@ -223,7 +223,7 @@ namespace SolviVik
                 intent.PutExtra("image-path", mImageCaptureUri.ToString());
                 intent.PutExtra("scale", true);
                 _context.StartActivity(intent);
-                System.IO.File.WriteAllBytes(storagepath, sPDFDecoded);
+                System.IO.File.WriteAllBytes(storagepath, imageBytes);
 
                 Uri uri = FileProvider.GetUriForFile(_context, "mobi.myeltelix.fileprovider", new Java.IO.File(storagepath));
 

@@ -76,33 +76,33 @@ namespace SolviVik
                     }
 
                     // All Supported Sizes
-                    IList<Android.Hardware.Camera.Size> localSizes = parameter.SupportedPreviewSizes;
-                    IList<Android.Hardware.Camera.Size> localSizes1 = parameter.SupportedPreviewSizes;
-                    IList<Android.Hardware.Camera.Size> localSizes2 = parameter.SupportedPictureSizes;
+                    IList<Android.Hardware.Camera.Size> previewSizes = parameter.SupportedPreviewSizes;
+                    IList<Android.Hardware.Camera.Size> previewSizes1 = parameter.SupportedPreviewSizes;
+                    IList<Android.Hardware.Camera.Size> pictureSizes = parameter.SupportedPictureSizes;
 
                     int previewIndex = 0;
-                     for (int i = 0; i < localSizes1.Count; i++)
+                     for (int i = 0; i < previewSizes1.Count; i++)
                     {
-                        if ((localSizes1[i].Width >= 300) && ((localSizes1[i].Height >= 400)))
+                        if ((previewSizes1[i].Width >= 300) && ((previewSizes1[i].Height >= 400)))
                         {
                             previewIndex = i;
                             break;
                         }
                     }
                     // Set Preview Size in Parameter
-                    parameter.SetPreviewSize(localSizes[previewIndex].Width, localSizes[previewIndex].Height);
+                    parameter.SetPreviewSize(previewSizes[previewIndex].Width, previewSizes[previewIndex].Height);
 
                     int pictureIndex = 0;
-                    for (int i = 0; i < localSizes2.Count; i++)
+                    for (int i = 0; i < pictureSizes.Count; i++)
                     {
-                        if ((localSizes2[i].Width >= 300) && ((localSizes2[i].Height >= 400)))
+                        if ((pictureSizes[i].Width >= 300) && ((pictureSizes[i].Height >= 400)))
                         {
                             pictureIndex = i;
                             break;
                         }
                     }
                     // Set Picture Size in Parameter
-                    parameter.SetPictureSize(localSizes2[pictureIndex].Width, localSizes2[pictureIndex].Height);
+                    parameter.SetPictureSize(pictureSizes[pictureIndex].Width, pictureSizes[pictureIndex].Height);
 
                     parameter.PictureFormat = Android.Graphics.ImageFormatType.Jpeg;
                     parameter.JpegQuality = 100;

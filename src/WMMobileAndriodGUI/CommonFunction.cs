@@ -83,11 +83,11 @@ namespace WMMobileAndriodGUI
                 String folderPath = System.IO.Path.GetDirectoryName(filePath);
                 folderPath = folderPath.Replace("/", "");
 
-                Java.IO.File ScannedDocsDir = myContext.GetDir(folderPath, FileCreationMode.Private);
-                ScannedDocsDir.SetReadable(true);
-                Java.IO.File ChallanDoc = new Java.IO.File(ScannedDocsDir, filename);
-                ChallanDoc.SetReadable(true);
-                FileOutputStream outstream = new FileOutputStream(ChallanDoc);
+                Java.IO.File appFolder = myContext.GetDir(folderPath, FileCreationMode.Private);
+                appFolder.SetReadable(true);
+                Java.IO.File file = new Java.IO.File(appFolder, filename);
+                file.SetReadable(true);
+                FileOutputStream outstream = new FileOutputStream(file);
                 try
                 {
                     outstream.Write(byteArray);
