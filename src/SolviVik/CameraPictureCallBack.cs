@@ -47,9 +47,7 @@ namespace SolviVik
 
                 float width = bmp.Width;
                 float height = bmp.Height;
-                float ratio = 0;
-
-                ratio = (width > height) ? (1080 / width) : (1920 / height);
+                float ratio = (width > height) ? (1080 / width) : (1920 / height);
 
                 float newheight = height * ratio;
                 float newwidth = width * ratio;
@@ -212,7 +210,7 @@ namespace SolviVik
                 string sExternalStorageDirectory = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
                 sExternalStorageDirectory = System.IO.Path.Combine(sExternalStorageDirectory, Android.OS.Environment.DirectoryDownloads);
 
-                var storagepath = System.IO.Path.Combine(sExternalStorageDirectory.ToString(), filename);
+                var storagepath = System.IO.Path.Combine(sExternalStorageDirectory, filename);
                 Java.IO.File updatefile = new Java.IO.File(storagepath, "");
 
 
@@ -224,8 +222,6 @@ namespace SolviVik
                 intent.PutExtra("scale", true);
                 _context.StartActivity(intent);
                 System.IO.File.WriteAllBytes(storagepath, imageBytes);
-
-                Uri uri = FileProvider.GetUriForFile(_context, "mobi.myeltelix.fileprovider", new Java.IO.File(storagepath));
 
             }
 

@@ -77,13 +77,12 @@ namespace SolviVik
 
                     // All Supported Sizes
                     IList<Android.Hardware.Camera.Size> previewSizes = parameter.SupportedPreviewSizes;
-                    IList<Android.Hardware.Camera.Size> previewSizes1 = parameter.SupportedPreviewSizes;
                     IList<Android.Hardware.Camera.Size> pictureSizes = parameter.SupportedPictureSizes;
 
                     int previewIndex = 0;
-                     for (int i = 0; i < previewSizes1.Count; i++)
+                     for (int i = 0; i < previewSizes.Count; i++)
                     {
-                        if ((previewSizes1[i].Width >= 300) && ((previewSizes1[i].Height >= 400)))
+                        if ((previewSizes[i].Width >= 300) && ((previewSizes[i].Height >= 400)))
                         {
                             previewIndex = i;
                             break;

@@ -98,9 +98,8 @@ namespace WMMobileAndriodGUI
                 }
 
             }
-            catch (Exception ex)
+            catch
             {
-                string geterror = ex.Message;
                 throw;
             }
         }
